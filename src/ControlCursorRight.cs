@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Control cursor right part.
+/// </summary>
+public class ControlCursorRight : Pedala
+{
+    /// <summary>
+    /// Typed as the Pedala base and set by whichever instance woke last.
+    /// </summary>
+    public static Pedala I;
+
+    public void Awake()
+    {
+        I = this;
+    }
+}

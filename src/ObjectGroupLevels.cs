@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ObjectGroupLevels: MonoBehaviour
+{
+	void Start() 	
+	{
+
+	}
+}
