@@ -22,7 +22,7 @@ public class FinalScoreScreen : ALRORIOSingleton<FinalScoreScreen>
     {
         float amount = ALRORIOSingleton<ReferenceManager>.I.scoreSystem.RoundScore;
         float current = 0;
-        while (amount > 0)
+        while (amount > 0.5f)
         {
             yield return new WaitForEndOfFrame();
 

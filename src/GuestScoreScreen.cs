@@ -22,7 +22,7 @@ public class GuestScoreScreen : ALRORIOSingleton<GuestScoreScreen>
     {
         float amount = ALRORIOSingleton<ReferenceManager>.I.scoreSystem.TotalScore;
         float current = 0;
-        while (amount > 0)
+        while (amount > 0.5f)
         {
             yield return new WaitForEndOfFrame();
 

@@ -28,7 +28,7 @@ public class IdNetScoreScreen : ALRORIOSingleton<IdNetScoreScreen>
 		else
 			descriptionLabel.Text = "Excelent! This is your best result so far! \nTry again for even better score!";
         float current = 0;
-        while (amount > 0)
+        while (amount > 0.5f)
         {
             yield return new WaitForEndOfFrame();
 

@@ -36,7 +36,7 @@ public class ScoreScreen : ALRORIOSingleton<ScoreScreen>
             Debug.Log("Kiz10API - score in one round " + totalRoundScore);
         }
         float current = 0;
-        while (amount > 0)
+        while (amount > 0.5f)
         {
             yield return new WaitForEndOfFrame();
 

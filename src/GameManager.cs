@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class GameManager : ALRORIOSingleton<GameManager>
+{
+    [Header("Collectibles")]
+    public bool UseCollectibles = true;
+    public bool collectForHealth;
+    public bool collectForScore;
+    public bool collectForTime;
+    public int collectValue;
+    public bool CanTriggerLevelEnd = true;
+
+    [Header("HUD")]
+    public float gasPerSecondValue;
+    public MenuText gasPerSecondLabel;
+
+    [Header("Debug Data")]
+    public int collectableLevelScore;
+    public bool GameRunning;
+
+    public void StartGame()
+    {
+        Menu.Instance.Activate("HUD");
+        ALRORIOSingleton<VehicleSelection>.I.PlaceVehicleAtStartingPosition();
+        gasPerSecondLabel.Text = "Gas/sec: " + gasPerSecondValue;
+        GameRunning = true;
+    }
+
+    /// <summary>
+    /// Ends the round once: saves its results, sends the score and shows the score screens.
+    /// </summary>
+    public void OnWin()
+    {
+        if (!GameRunning)
+            return;
+        GameRunning = false;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InputManager : ALRORIOSingleton<InputManager>
+{
+    public ControlType ControlType;
+}
