@@ -34,5 +34,27 @@ public class GameManager : ALRORIOSingleton<GameManager>
         if (!GameRunning)
             return;
         GameRunning = false;
+
+        ShopPrefsManager prefs = ALRORIOSingleton<ShopPrefsManager>.I;
+        AchievementManager achievements = ALRORIOSingleton<AchievementManager>.I;
+        int score = (int)ALRORIOSingleton<ReferenceManager>.I.scoreSystem.RoundScore;
+        int sceneIndex = prefs.getCurrentGameSceneIndex();
+
+        prefs.updateTotalPlayerScore(score);
+        prefs.UpdatePlayerCash(achievements.distanceRewardsForThisRound, "add");
+        prefs.setBestLast((int)achievements.passedDistance);
+        if (score > prefs.getBestOne(sceneIndex))
+            prefs.setBestOne(score, sceneIndex);
+        ALRORIOSingleton<LeaderBoardListener>.I.setScores(score, prefs.getPlayerName());
+
+        Menu.Instance.Activate("GameFinished");
+        if (ScoreScreen.I != null)
+            ScoreScreen.I.UpdateGUI();
+        if (FinalScoreScreen.I != null)
+            FinalScoreScreen.I.UpdateGUI();
+        if (GuestScoreScreen.I != null)
+            GuestScoreScreen.I.UpdateGUI();
+        if (IdNetScoreScreen.I != null)
+            IdNetScoreScreen.I.UpdateGUI();
     }
 }
