@@ -95,6 +95,7 @@ public class MenuTests
         Game.Do("click Grip 1/3: $125");
         Assert.Equal(0, Game.Prefs.getCurrentUpgradeLevel(3, 1));
         Game.Prefs.UpdatePlayerCash(1000, "add");
+        Assert.Contains("[Engine 3/3: max]", Game.Screen());
         Game.Do("click Engine 3/3: max");
         Assert.Equal(2, Game.Prefs.getCurrentUpgradeLevel(2, 1));
         Assert.Equal(1088, Game.Prefs.GetCurrentPlayerCash());

@@ -43,7 +43,7 @@ namespace UnityEngine
 
         public static Camera main
         {
-            get { return Object.FindObjectsOfType<Camera>().FirstOrNull(c => c.enabled && c.tag == "MainCamera"); }
+            get { return Array.Find(Object.FindObjectsOfType<Camera>(), c => c.enabled && c.tag == "MainCamera"); }
         }
     }
 
@@ -98,14 +98,6 @@ namespace UnityEngine
 
     public class PhysicMaterial : Object
     {
-    }
-
-    static class Lookup
-    {
-        public static T FirstOrNull<T>(this T[] items, Func<T, bool> match) where T : class
-        {
-            return Array.Find(items, m => match(m));
-        }
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
