@@ -21,7 +21,11 @@ public class GameManager : ALRORIOSingleton<GameManager>
     public void StartGame()
     {
         Menu.Instance.Activate("HUD");
-        ALRORIOSingleton<VehicleSelection>.I.PlaceVehicleAtStartingPosition();
+        VehicleSelection selection = ALRORIOSingleton<VehicleSelection>.I;
+        // Only the chosen car stays in the scene, so the camera and the triggers find that one.
+        foreach (GameObject vehicle in selection.PlayableVehicles)
+            vehicle.SetActive(vehicle == selection.SelectedVehicle);
+        selection.PlaceVehicleAtStartingPosition();
         gasPerSecondLabel.Text = "Gas/sec: " + gasPerSecondValue;
         GameRunning = true;
     }

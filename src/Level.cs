@@ -22,7 +22,11 @@ public class Level
     public void Load(TalreliaLevelEditorData data)
     {
         foreach (TalreliaMapEditorPiece piece in Object.FindObjectsOfType<TalreliaMapEditorPiece>())
+        {
+            // Hidden now, as Destroy waits for the end of the frame: old pickups are not counted.
+            piece.gameObject.SetActive(false);
             Object.Destroy(piece.gameObject);
+        }
 
         foreach (TalreliaLevelEditorPieceCache piece in Pieces)
         {

@@ -12,14 +12,14 @@ public class MenuDistanceSnippet : MonoBehaviour {
     {
         // Check which Scene is loaded
         currentSceneIndex = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentGameSceneIndex();
-        // unlockIndex is 1-based here. 0 means no distance requirement, and 2 reads
-        // sceneDistances[1].
+        // 0 means no distance requirement; otherwise AchievementManager unlocks this level at
+        // sceneDistances[unlockIndex].
         unlockIndex = ALRORIOSingleton<AchievementManager>.I.sceneDistanceUnlockIndex[currentSceneIndex];
 
         if (unlockIndex > 0)
         {
             // Scene distance that unlocks this level.
-            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[(unlockIndex-1)];
+            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[(unlockIndex)];
 
             // Add text to element
             MenuText menuTextElement = gameObject.GetComponent<MenuText>();

@@ -11,8 +11,8 @@ public class MenuDistanceUnlockInfo : MonoBehaviour {
     {
         // Check which Scene is loaded
         currentSceneIndex = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentGameSceneIndex();
-        // Unlike MenuDistanceSnippet, this reads sceneDistances[unlockIndex] for the next level
-        // and scales it by the scene's upgrade modifier.
+        // Like MenuDistanceSnippet, this reads sceneDistances[unlockIndex] for the next level; it
+        // also scales it by the scene's upgrade modifier.
         unlockIndex = ALRORIOSingleton<AchievementManager>.I.sceneDistanceUnlockIndex[currentSceneIndex];
 
         if (unlockIndex > 0)

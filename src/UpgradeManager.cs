@@ -63,9 +63,9 @@ public class UpgradeManager : MonoBehaviour
     {
         VehicleParent car = ALRORIOSingleton<VehicleSelection>.I.SelectedVehicle.gameObject.GetComponent<VehicleParent>();
         float value = shopData.GetComponent<ShopPrefsManager>().shopData.gameObject.GetComponent<UpgradeShop>().carShopData[carIndex].CarData[0].upgradeValues[upgradeIndex];
-        // The x offset becomes x minus value, and y and z become zero: (0.5, -0.3, 0) with value
-        // 0.2 gives (0.3, 0, 0).
-        Vector3 temp = car.centerOfMassOffset;
+        // The x offset becomes x minus value; y and z stay: (0.5, -0.3, 0) with value 0.2 gives
+        // (0.3, -0.3, 0).
+        Vector3 temp = Vector3.zero;
         temp.x = value;
         car.centerOfMassOffset -= temp;
     }

@@ -22,9 +22,22 @@ public static class Commands
     const float Settle = 3 / 60f;
 
     /// <summary>
-    /// Runs one command line; returns what it prints, or null for quit.
+    /// Runs one command line; returns what it prints, or null for quit. A value that can't be read
+    /// prints the error.
     /// </summary>
     public static string Run(string line)
+    {
+        try
+        {
+            return Command(line);
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
+        {
+            return e.GetType().Name + ": " + e.Message;
+        }
+    }
+
+    static string Command(string line)
     {
         string[] words = line.Trim().Split(' ', 2);
         string rest = words.Length > 1 ? words[1] : "";

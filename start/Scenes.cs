@@ -363,7 +363,7 @@ public static class Scenes
         levels.levelLabel = Control<MenuText>(hud, "LevelLabel", "", 0, 3);
         game.gasPerSecondLabel = Control<MenuText>(hud, "GasPerSecond", "", 1, 3);
         Label<MinuteCounter>(hud, "Timer", "", 2, 3);
-        Button<MenuActivationButton>(hud, "PauseButton", "Pause", "Pause");
+        Button<PauseButton>(hud, "PauseButton", "Pause", "Pause");
         PauseGame howTo = Make("HowTo", hud).AddComponent<PauseGame>();
         howTo.target1 = Control<MenuText>(hud, "HowToText", "How to play: gas to drive, collect every pickup.").gameObject;
         MenuQuickClose close = Control<MenuQuickClose>(hud, "Close", "Close", 0, 2);

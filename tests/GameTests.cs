@@ -18,8 +18,10 @@ public class GameTests
         Game.Prefs.setCurrentSelectedCarIndex(1);
         Game.Prefs.setNewCarUpgradeLevel(2, 1);
         Game.Prefs.setNewCarUpgradeLevel(5, 1);
+        Game.Prefs.setNewCarUpgradeLevel(0, 1);
         Game.Load(3);
         Assert.Equal("Car1", Car.name);
+        Assert.Equal(new Vector3(0.4f, -0.3f, 0), Car.GetComponent<VehicleParent>().centerOfMassOffset);
         Assert.Equal(Vector3.zero, Car.position);
         Assert.Equal(1.5f, Car.GetComponentInChildren<GasMotor>().power);
         Assert.Equal(52, Car.GetComponent<Player>().currentPlayerGas);
@@ -136,6 +138,7 @@ public class GameTests
         Game.Start(3);
         Game.Do("click Close", "click Pause");
         Assert.Equal("Pause", Game.ActiveScreen);
+        Assert.Equal(0, Time.timeScale);
         Game.Do("click Back to the game");
         Assert.Equal("HUD", Game.ActiveScreen);
         Game.Do("click Pause", "click Exit to menu");
@@ -166,14 +169,17 @@ public class GameTests
     {
         Game.Start(3);
         Assert.Equal(40, PedalaRikverc.I.Position.x);
+        Assert.StartsWith("ArgumentException", Game.Do("send Level ControlType Keyboard"));
         Game.Do("send Level ControlType Cursor", "send PedalaRikverc ControlTypeChanged");
         Assert.Equal(1480, PedalaRikverc.I.Position.x);
     }
 
     [Fact]
-    public void CameraAndBackgroundsFollowTheCar()
+    public void CameraAndBackgroundsFollowTheChosenCar()
     {
-        Game.Start(3);
+        Game.Start();
+        Game.Prefs.setCurrentSelectedCarIndex(1);
+        Game.Load(3);
         Game.Do("click Close", "drive 20");
         Transform camera = Engine.Find("MainCamera").transform;
         Assert.Equal(new Vector3(Car.position.x, 3, -10), camera.position);
@@ -197,6 +203,8 @@ public class GameTests
     public void LevelEditorDataCreatesSwapsDeletesAndLoadsLevels()
     {
         Game.Start(3);
+        ALRORIOSingleton<P_Levels>.I.UpdateAllLevelGui();
+        Assert.Equal(5, ALRORIOSingleton<P_Levels>.I.totalLevelCoins);
         TalreliaLevelEditorData data = ALRORIOSingleton<P_Levels>.I.levels;
         data.CreateNewLevel();
         data.CreateNewLevel();

@@ -107,7 +107,7 @@ public class MenuTests
         Game.Start();
         Game.Prefs.UpdatePlayerCash(199, "add");
         Game.Open("Scenes");
-        Assert.Contains("Unlock this level at: 50m / Unlock next level at: 100m", Game.Screen().Replace("\n", " / "));
+        Assert.Contains("Unlock this level at: 100m / Unlock next level at: 100m", Game.Screen().Replace("\n", " / "));
         Game.Do("click Desert: $200");
         Assert.Equal(0, Game.Prefs.GetSceneUnlockStatus(1));
         Game.Prefs.UpdatePlayerCash(1, "add");
