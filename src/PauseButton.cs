@@ -1,16 +1,13 @@
 using UnityEngine;
 
-public class PauseButton : MenuButton
+public class PauseButton : MenuActivationButton
 {
-    [Header("Not saved")]
-    public string MenuName;
-
     /// <summary>
     /// Opens the pause screen and stops time; its buttons set timeScale back to 1.
     /// </summary>
     public override void OnClick()
     {
-        Menu.Activate(MenuName);
+        base.OnClick();
         Time.timeScale = 0;
     }
 }
