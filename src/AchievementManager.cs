@@ -63,6 +63,7 @@ public class AchievementManager : ALRORIOSingleton<AchievementManager>
     Transform startingPosition;
     public int currentSceneDistanceIndex;
     int currentSceneIndex;
+    int lastTerrainUpdateDistance;
     public int forwardFlipCount;
     public int backwardFlipCount;
 
@@ -152,26 +153,24 @@ public class AchievementManager : ALRORIOSingleton<AchievementManager>
                     distanceRewardsForThisRound += (sceneDistanceRewards[currentSceneDistanceIndex]);
                     currentSceneDistanceIndex++;
                 }
-                else if (passedDistance == temp)
+                else if (passedDistance == temp && temp != lastTerrainUpdateDistance)
                 {
+                    lastTerrainUpdateDistance = temp;
                     ALRORIOSingleton<TerrainDifficultyIncreaser>.I.UpdateTerrainRules();
                 }
                 i++;
             }
 
-            // Index is clamped to the last entry below, so once there this check repeats at that
-            // one distance.
-            if(passedDistance == bonusDistances[currentBonusDistanceIndex])
+            // Once past the last entry the index stays at bonusDistances.Length and nothing fires.
+            if(currentBonusDistanceIndex < bonusDistances.Length && passedDistance == bonusDistances[currentBonusDistanceIndex])
             {
                 ALRORIOSingleton<AchievementManager>.I.achievementIconPlaceholderInGame.GetComponent<AchievementBonusHUD>().showIconOnScreen("distance", currentBonusDistanceIndex);
                 currentBonusDistanceIndex++;
                 ALRORIOSingleton<ShopPrefsManager>.I.setAchievementsUnlockedNotification(1);
 
-                // Clamps one step early: the last entry is reached as soon as the second-to-last
-                // is passed.
-                if (currentBonusDistanceIndex >= bonusDistances.Length-1)
+                if (currentBonusDistanceIndex >= bonusDistances.Length)
                 {
-                    currentBonusDistanceIndex = bonusDistances.Length-1;
+                    currentBonusDistanceIndex = bonusDistances.Length;
                 }
 
                 ALRORIOSingleton<ShopPrefsManager>.I.setCurrentDistanceBonusTresholdData(this.currentSceneIndex,currentBonusDistanceIndex);

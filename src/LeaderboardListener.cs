@@ -89,6 +89,7 @@ public class LeaderBoardListener : ALRORIOSingleton<LeaderBoardListener> {
         {
             Debug.Log("ERROR: " + www.text);
         }
+        www.Dispose();
     }
 
     IEnumerator PopulateTable(string url)

@@ -46,5 +46,6 @@ public class MenuHighScores : ALRORIOSingleton<MenuHighScores> {
         {
             Debug.Log("ERROR: " + www.error + "...");
         }
+        www.Dispose();
     }
 }

@@ -69,7 +69,7 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
     public void PlaceVehicleAtStartingPosition()
     {
         SelectedVehicle.transform.position = P_Levels.I.startingPosition.position;
-        SelectedVehicle.transform.rotation = P_Levels.I.startingPosition.localRotation;
+        SelectedVehicle.transform.rotation = P_Levels.I.startingPosition.rotation;
     }
 
 

@@ -11,15 +11,15 @@ public class WatchVideo : MenuButton
     public int AddedCash;
 
     /// <summary>
-    /// Removes the button when ads are unsupported or the zone has no ad ready at init time.
-    /// Nothing here brings it back later.
+    /// Removes the button when ads are unsupported. Initialization finishes later, so a click before
+    /// the zone is ready shows no ad and gives nothing.
     /// </summary>
     public override void Init()
     {
         base.Init();
         if (!Advertisement.isInitialized)
             Advertisement.Initialize(AppId, Testing);
-        if (!(Advertisement.isSupported && Advertisement.IsReady(ZoneId)))
+        if (!Advertisement.isSupported)
         {
             Destroy(gameObject);
             return;

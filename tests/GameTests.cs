@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -61,6 +62,17 @@ public class GameTests
         Assert.True(Game.Get<TerrainDisplayer>("Terrain").Rules[0].MaximumKeyVertexHeight > 0.5f);
         Assert.Equal("Distance 30", Game.Get<MenuText>("AchievementIcons").Text);
         Assert.Equal(1, Game.Prefs.getCurrentDistanceBonusTresholdData(0));
+        Game.Do("drive 99", "wait 1");
+        Assert.Equal(0.8f, Game.Get<TerrainDisplayer>("Terrain").Rules[0].MaximumKeyVertexHeight, 3);
+    }
+
+    [Fact]
+    public void TheLastBonusDistanceIsTakenOnceWhileTheCarStaysThere()
+    {
+        Game.Start(3);
+        Game.Do("click Close", "drive 300", "wait 3");
+        Assert.Equal(3, Game.Prefs.getCurrentDistanceBonusTresholdData(0));
+        Assert.Equal(3, Engine.Log.Count(line => line == "currentBonusDistanceIndex+1, set in prefs"));
     }
 
     [Fact]

@@ -10,10 +10,11 @@ public class RoundTests
         using LeaderboardServer server = Game.Leaderboard(Scenes.AuthKey);
         Game.Start();
         Game.Prefs.setPlayerName("Ann");
+        Game.Prefs.updateTotalPlayerScore(100);
         PlayerPrefs.SetInt(IdNetManager.I.GetAppKey("level_1_OLD"), 1000);
         Game.Load(3);
-        Game.Do("click Close", "drive 111", "wait 4");
-        Assert.Equal(20, Game.Prefs.getTotalPlayerScore());
+        Game.Do("click Close", "drive 111", "wait 6");
+        Assert.Equal(120, Game.Prefs.getTotalPlayerScore());
         Assert.Equal(300, Game.Prefs.GetCurrentPlayerCash());
         Assert.Equal(108, Game.Prefs.getBestLast());
         Assert.Equal(20, Game.Prefs.getBestOne(0));
@@ -22,7 +23,7 @@ public class RoundTests
         string screen = Game.Screen();
         Assert.Contains("Round score:   020 / 20\nFinal score:   020\nGuest score:   020\nPortal score:   020\nNot your best result", screen);
         ALRORIOSingleton<GameManager>.I.OnWin();
-        Assert.Equal(20, Game.Prefs.getTotalPlayerScore());
+        Assert.Equal(120, Game.Prefs.getTotalPlayerScore());
         Game.Do("click Continue");
         Assert.Equal("SelectCar", Game.ActiveScreen);
         Game.Open("Highscores");
