@@ -168,11 +168,6 @@ public class AchievementManager : ALRORIOSingleton<AchievementManager>
                 currentBonusDistanceIndex++;
                 ALRORIOSingleton<ShopPrefsManager>.I.setAchievementsUnlockedNotification(1);
 
-                if (currentBonusDistanceIndex >= bonusDistances.Length)
-                {
-                    currentBonusDistanceIndex = bonusDistances.Length;
-                }
-
                 ALRORIOSingleton<ShopPrefsManager>.I.setCurrentDistanceBonusTresholdData(this.currentSceneIndex,currentBonusDistanceIndex);
                 print("currentBonusDistanceIndex+1, set in prefs");
             }
