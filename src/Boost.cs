@@ -31,9 +31,9 @@ public class Boost : MonoBehaviour {
         Player player = other.GetComponentInParent<Player>();
         if(player != null)
         {
-            Rigidbody playerRigidbdy = player.GetComponent<Rigidbody>();
+            Rigidbody playerRigidbody = player.GetComponent<Rigidbody>();
             // Acceleration mode ignores the car's mass, so every vehicle gets the same speed gain.
-            playerRigidbdy.AddForce((transform.right * Force),ForceMode.Acceleration);
+            playerRigidbody.AddForce((transform.right * Force),ForceMode.Acceleration);
         }
     }
 }

@@ -12,13 +12,13 @@ public abstract class Pedala : MenuTexture
     public float AlphaWhenPressedValue = 1f;
     public bool BeingHeld = false;
 
-    protected Rect Positiont;
+    protected Rect ScreenPosition;
 
     public override void Init()
     {
         base.Init();
         // The screen rect is cached here, so code that moves Position must recompute it.
-        Positiont = Menu.TransformRect(Position, Alignment);
+        ScreenPosition = Menu.TransformRect(Position, Alignment);
     }
 
     public bool IsPressed()

@@ -31,6 +31,6 @@ public class PedalaRikverc : Pedala
         else
             Position.x = PedalaGas.I.Position.x - 220;
         
-        Positiont = Menu.TransformRect(Position, Alignment);
+        ScreenPosition = Menu.TransformRect(Position, Alignment);
     }
 }

@@ -7,8 +7,8 @@ using System.Collections.Generic;
 /// </summary>
 public class TerrainDifficultyIncreaser : ALRORIOSingleton<TerrainDifficultyIncreaser>
 {
-    private TerrainDisplayer td;
-    private List<Endless2DTerrain.TerrainRule> tdr;
+    private TerrainDisplayer terrainDisplayer;
+    private List<Endless2DTerrain.TerrainRule> terrainRules;
 
     [Header("Terrain Height Data (0.0-0.2)")]
     public float maxHeightAddon = 0.1f;
@@ -19,9 +19,9 @@ public class TerrainDifficultyIncreaser : ALRORIOSingleton<TerrainDifficultyIncr
 
 	// Use this for initialization
 	void Start () {
-        // Start must run before UpdateTerrainRules, which reads tdr.
-        td = this.gameObject.GetComponent<TerrainDisplayer>();
-        tdr = td.Rules;
+        // Start must run before UpdateTerrainRules, which reads terrainRules.
+        terrainDisplayer = this.gameObject.GetComponent<TerrainDisplayer>();
+        terrainRules = terrainDisplayer.Rules;
 	}
 
     /// <summary>
@@ -30,12 +30,12 @@ public class TerrainDifficultyIncreaser : ALRORIOSingleton<TerrainDifficultyIncr
     /// </summary>
     public void UpdateTerrainRules()
     {
-        foreach (Endless2DTerrain.TerrainRule tr in tdr)
+        foreach (Endless2DTerrain.TerrainRule rule in terrainRules)
         {
-            tr.MaximumKeyVertexHeight += maxHeightAddon;
-            tr.MinimumKeyVertexHeight += minHeightAddon;
-            tr.MinimumKeyVertexSpacing += minLenghtAddon;
-            tr.MaximumKeyVertexSpacing += maxLenghtAddon;
+            rule.MaximumKeyVertexHeight += maxHeightAddon;
+            rule.MinimumKeyVertexHeight += minHeightAddon;
+            rule.MinimumKeyVertexSpacing += minLenghtAddon;
+            rule.MaximumKeyVertexSpacing += maxLenghtAddon;
         }
     }
 }
