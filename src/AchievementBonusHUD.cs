@@ -53,8 +53,7 @@ public class AchievementBonusHUD : MonoBehaviour //achievement HUD
         // Text is set after the icon so both change together before the blink starts.
         gameObject.GetComponent<MenuText>().Text = stringTemp;
 
-        var soundManager = SoundManager.Instance;
-        soundManager.PlayWoosh();
+        SoundManager.Instance.PlayWoosh();
 
         StartCoroutine(blinkNotification());
     }

@@ -84,10 +84,6 @@ public class AchievementManager : ALRORIOSingleton<AchievementManager>
             currentSceneIndex = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentGameSceneIndex();
             currentSceneDistanceIndex = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentSceneDistanceIndex(currentSceneIndex);
             currentBonusDistanceIndex = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentDistanceBonusTresholdData(currentSceneIndex);
-            if(currentBonusDistanceIndex == 0)
-            {
-                currentBonusDistanceIndex = 0;
-            }
             currentBackFlips = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentBackflipBonusData();
             currentFrontFlips = ALRORIOSingleton<ShopPrefsManager>.I.getCurrentFrontflipBonusData();
             showIconOnHUD = false;

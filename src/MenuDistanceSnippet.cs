@@ -19,7 +19,7 @@ public class MenuDistanceSnippet : MonoBehaviour {
         if (unlockIndex > 0)
         {
             // Scene distance that unlocks this level.
-            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[(unlockIndex)];
+            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[unlockIndex];
 
             // Add text to element
             MenuText menuTextElement = gameObject.GetComponent<MenuText>();

@@ -17,7 +17,7 @@ public class MenuDistanceUnlockInfo : MonoBehaviour {
 
         if (unlockIndex > 0)
         {
-            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[(unlockIndex)] * ALRORIOSingleton<ShopPrefsManager>.I.sceneUpgradeModifier(currentSceneIndex);
+            distance = ALRORIOSingleton<AchievementManager>.I.sceneDistances[unlockIndex] * ALRORIOSingleton<ShopPrefsManager>.I.sceneUpgradeModifier(currentSceneIndex);
 
             // Add text to element
             MenuText menuTextElement = gameObject.GetComponent<MenuText>();

@@ -44,7 +44,7 @@ public class TalreliaLevelEditorData : ScriptableObject
     {
         // Create a new level with the next level number, and make it current.
 
-        Level newLevel = new Level(((Levels.Count) + 1).ToString());
+        Level newLevel = new Level((Levels.Count + 1).ToString());
         Levels.Add(newLevel);
         Debug.Log("Creating Level: " + newLevel.Name);
         if (CurrentLevel == null)
